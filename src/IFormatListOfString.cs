@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Windows.Forms;
@@ -26,5 +27,31 @@ namespace UniversalProject
         /// Hides object.ToString and returns the content as separate lines.
         /// </summary>
         List<string> ToString();
+    }
+
+    /// <summary>
+    /// Holds the lines that UsefullFuncClass.ListStringUion formats, one entry a line, instead of
+    /// joining them.
+    /// </summary>
+    public class FormatListOfStringForShow : IFormatListOfString
+    {
+        private List<string> lines;
+
+        public FormatListOfStringForShow(string title, List<string[]> _data)
+        {
+            lines = new List<string>(UsefullFuncClass.ListStringUion(title, _data).Split(
+                new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
+        }
+
+        public FormatListOfStringForShow AddStringList(FormatListOfStringForShow _format)
+        {
+            lines.AddRange(_format.lines);
+            return this;
+        }
+
+        public new List<string> ToString()
+        {
+            return lines;
+        }
     }
 }
