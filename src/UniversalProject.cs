@@ -902,12 +902,13 @@ namespace UniversalProject
 
             for (int i = 0; i < div_result.Count - 1; ++i)
             {
-                // A zero digit borrows 26 from the next digit, because there is no zero letter. 52
-                // gives {0, 2}, which becomes {26, 1} and then "AZ".
-                if (div_result[i] == 0)
+                // A zero digit, or one that a borrow left at -1, borrows 26 from the next digit,
+                // because there is no zero letter. 52 gives {0, 2}, which becomes {26, 1} and then
+                // "AZ"; 676 gives {0, 0, 1}, then {26, -1, 1}, then {26, 25, 0} and "YZ".
+                if (div_result[i] <= 0)
                 {
                     div_result[i + 1] -= 1;
-                    div_result[i] = 26;
+                    div_result[i] += 26;
                 }
             }
 
