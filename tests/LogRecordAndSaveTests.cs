@@ -48,7 +48,8 @@ namespace UniversalProject.Tests
             string line = log.ShowDetailData("text", "COM2", "Xx", Color.Green, Stamp);
 
             string header = "[" + Stamp + " Rx]" + "COM1".PadLeft(20) + ": ";
-            Assert.Equal(header + "7E A5 ", box.Lines[0]);
+            string rxLine = header + "7E A5 ";
+            Assert.Equal(rxLine, box.Lines[0]);
             Assert.Equal("[" + Stamp + " Xx]" + "COM2".PadLeft(20) + ": text", line);
             box.Select(0, header.Length);
             Assert.Equal(Color.Gray.ToArgb(), box.SelectionColor.ToArgb());
@@ -56,8 +57,11 @@ namespace UniversalProject.Tests
             Assert.Equal(Color.Blue.ToArgb(), box.SelectionColor.ToArgb());
             Assert.Equal(path, log.LogPath);
             // The writes are asynchronous and may land in either order.
-            Assert.True(SpinWait.SpinUntil(() => ReadLog(path).Contains(header + "7E A5 " + Environment.NewLine)
-                && ReadLog(path).Contains(line + Environment.NewLine), 5000));
+            Assert.True(SpinWait.SpinUntil(() =>
+            {
+                string text = ReadLog(path);
+                return text.Contains(rxLine + Environment.NewLine) && text.Contains(line + Environment.NewLine);
+            }, 5000));
 
             log.CloseLogFile();
             log.SaveLogToTextFile("after close");
