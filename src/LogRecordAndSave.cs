@@ -161,8 +161,8 @@ namespace UniversalProject
         }
 
         /// <summary>
-        /// Replaces every match of _old, but only within the last line of the box. An empty or null
-        /// _old appends _new as it is.
+        /// Replaces every match of _old, but only within the last line of text in the box. An empty
+        /// or null _old appends _new as it is.
         /// </summary>
         public void ShowReplaceTheLastMatchFunction(string _old, string _new)
         {
@@ -183,8 +183,18 @@ namespace UniversalProject
                     return;
                 }
                 string[] allLines = rtb.Lines;
-                allLines[allLines.Length - 1] = allLines[allLines.Length - 1].Replace(_old, _new);
-                rtb.Lines = allLines;
+                // Shown lines end with "\n", so an empty last line stands for the line before it.
+                int last = allLines.Length - 1;
+                if (allLines[last].Length == 0 && last > 0) last--;
+                // The last line of text is the last place its own text occurs. Each match is
+                // replaced through the selection, which keeps the colours in the box.
+                int at = rtb.Text.IndexOf(_old, rtb.Text.LastIndexOf(allLines[last], StringComparison.Ordinal),
+                    StringComparison.Ordinal);
+                for (; at >= 0; at = rtb.Text.IndexOf(_old, rtb.SelectionStart, StringComparison.Ordinal))
+                {
+                    rtb.Select(at, _old.Length);
+                    rtb.SelectedText = _new;
+                }
             }
         }
 
@@ -248,7 +258,7 @@ namespace UniversalProject
                 }
             }
             else
-                this.logWriter = null;
+                this.Dispose();
         }
 
         /// <summary>

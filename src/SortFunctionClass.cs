@@ -51,11 +51,15 @@ namespace UniversalProject
         /// <param name="high">数组最后一个元素的下标</param>
         private static int keyValuePositionFunction(int[] array, int low, int high)
         {
-            // Partitions around the first element. For example, [3,1,4,2] with key 3 swaps 4 and 2
-            // to give [3,1,2,4], then places the key to give [2,1,3,4] and returns 2.
+            // The middle element is swapped to low and used as the key, so an array that is already
+            // sorted splits in half instead of recursing once per element. For example, [1,3,4,2]
+            // becomes [3,1,4,2] with key 3, swaps 4 and 2 to give [3,1,2,4], then places the key
+            // to give [2,1,3,4] and returns 2.
             int i = low;
             int j = high;
-            int key = array[low];
+            int key = array[low + (high - low) / 2];
+            array[low + (high - low) / 2] = array[low];
+            array[low] = key;
             while (i < j)
             {
                 //***************重大疏忽*************
@@ -125,7 +129,9 @@ namespace UniversalProject
         {
             int i = low;
             int j = high;
-            string key = array[low];
+            string key = array[low + (high - low) / 2];
+            array[low + (high - low) / 2] = array[low];
+            array[low] = key;
             while (i < j)
             {
                 while (i < j && Compare(array[i], key) <= 0) i++;

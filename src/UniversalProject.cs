@@ -27,7 +27,8 @@ namespace UniversalProject
         /// <summary>
         /// Returns true when _A, read from _A_offset to its end, matches _B starting at _B_offset;
         /// a negative _B_offset walks _B backwards from index -_B_offset. Null inputs, an empty _B,
-        /// an _A_offset at or past the end of _A, or an _A longer than _B all give false.
+        /// an _A_offset at or past the end of _A, an _A longer than _B, or an _A that runs past
+        /// either end of _B all give false.
         /// </summary>
         public static bool InquireByteArrayIsExsit(byte[] _A, byte[] _B, int _B_offset = 0, int _A_offset = 0)
         {
@@ -53,7 +54,8 @@ namespace UniversalProject
                 // With _B_offset = -3 and _A = {x, y}, x is compared with _B[3] and y with _B[2].
                 for (int i = 0; i < _A.Length - _A_offset; ++i)
                 {
-                    if (!_A[i + _A_offset].Equals(_B[-i - _B_offset]))
+                    if (-i - _B_offset >= _B.Length || -i - _B_offset < 0
+                        || !_A[i + _A_offset].Equals(_B[-i - _B_offset]))
                     {
                         true_or_false = false;
                         break;
@@ -64,7 +66,7 @@ namespace UniversalProject
             {
                 for (int i = 0; i < _A.Length - _A_offset; ++i)
                 {
-                    if (!_A[i + _A_offset].Equals(_B[i + _B_offset]))
+                    if (i + _B_offset >= _B.Length || !_A[i + _A_offset].Equals(_B[i + _B_offset]))
                     {
                         true_or_false = false;
                         break;
@@ -304,7 +306,7 @@ namespace UniversalProject
                     // throws.
                     if (_data[i][2].Length > 0)
                     {
-                        if (_data[i][1].Length > 0)
+                        if (_data[i][1] != null && _data[i][1].Length > 0)
                         {
                             temp += PadRightExtra_GB2312(_data[i][1], 100, ' ');
                         }
@@ -481,25 +483,26 @@ namespace UniversalProject
         /// <returns>字符串对应的16进制表示</returns>
         public static string ByteArrayToHexString(byte[] array, int offset = 0, int length = 0, bool isSpace = true)
         {
-            // length only acts as a gate: output always runs from offset to the end of the array.
-            // If a non-zero length is smaller than array.Length + offset, the result is "NULL".
+            // A non-zero length converts that many bytes from offset; zero runs to the end of the
+            // array. If offset + length passes the end of the array, the result is "NULL".
             // Empty or null input also gives "NULL".
             if (array != null && array.Length != 0 && offset < array.Length)
             {
-                if (array.Length + offset <= length || length == 0)
+                if (offset + length <= array.Length || length == 0)
                 {
                     StringBuilder bud = new StringBuilder();
+                    int end = length == 0 ? array.Length : offset + length;
 
                     if (isSpace)
                     {
-                        for (int i = offset; i < array.Length; ++i)
+                        for (int i = offset; i < end; ++i)
                         {
                             bud.AppendFormat("{0} ", array[i].ToString("X2"));
                         }
                     }
                     else
                     {
-                        for (int i = offset; i < array.Length; ++i)
+                        for (int i = offset; i < end; ++i)
                         {
                             bud.AppendFormat("{0}", array[i].ToString("X2"));
                         }

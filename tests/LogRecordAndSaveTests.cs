@@ -84,10 +84,13 @@ namespace UniversalProject.Tests
         {
             LogRecordAndSave log = new LogRecordAndSave(box, null, 10);
             log.ShowDetailData("ok", "", LogRecordAndSave.Option.Te, Stamp);
+            log.ShowReplaceTheLastMatchFunction("ok", "fine");
             log.ShowReplaceTheLastMatchFunction("", "ok ok");
             log.ShowReplaceTheLastMatchFunction("ok", "done");
-            Assert.EndsWith(": ok", box.Lines[0]);
+            Assert.EndsWith(": fine", box.Lines[0]);
             Assert.Equal("done done", box.Lines[1]);
+            box.Select(0, 1);
+            Assert.Equal(Color.Gray, box.SelectionColor);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UniversalProject;
 using Xunit;
 
@@ -12,6 +13,9 @@ namespace UniversalProject.Tests
             int[] numbers = { 3, 1, 4, 1, 5, 9, 2, 6, 5, 3, 5 };
             SortFunctionClass.QuickSort(numbers);
             Assert.Equal(new[] { 1, 1, 2, 3, 3, 4, 5, 5, 5, 6, 9 }, numbers);
+            int[] sorted = Enumerable.Range(0, 100000).ToArray();
+            SortFunctionClass.QuickSort(sorted);
+            Assert.Equal(Enumerable.Range(0, 100000), sorted);
         }
 
         [Fact]

@@ -28,6 +28,8 @@ namespace UniversalProject.Tests
             Assert.False(UsefullFuncClass.InquireByteArrayIsExsit(Data, null));
             Assert.False(UsefullFuncClass.InquireByteArrayIsExsit(new byte[0], new byte[0]));
             Assert.False(UsefullFuncClass.InquireByteArrayIsExsit(new byte[] { 0x7E, 0x01, 0xA5, 0 }, Data));
+            Assert.False(UsefullFuncClass.InquireByteArrayIsExsit(new byte[] { 0xA5, 0 }, Data, 2));
+            Assert.False(UsefullFuncClass.InquireByteArrayIsExsit(new byte[] { 0x01, 0x7E, 0 }, Data, -1));
         }
 
         [Fact]
@@ -118,7 +120,8 @@ namespace UniversalProject.Tests
         {
             Assert.Equal("01A5", UsefullFuncClass.ByteArrayToHexString(Data, 1, 0, false));
             Assert.Equal("NULL", UsefullFuncClass.ByteArrayToHexString(new byte[0]));
-            Assert.Equal("NULL", UsefullFuncClass.ByteArrayToHexString(Data, 0, 2));
+            Assert.Equal("01 ", UsefullFuncClass.ByteArrayToHexString(Data, 1, 1));
+            Assert.Equal("NULL", UsefullFuncClass.ByteArrayToHexString(Data, 2, 2));
             Assert.Equal(new byte[] { 0x0A, 0xBC }, UsefullFuncClass.HexStringToHexByte(" A B\tC\n"));
             Assert.Null(UsefullFuncClass.HexStringToHexByte("XY"));
             Assert.Null(UsefullFuncClass.stringToHexByte("AB"));
