@@ -188,7 +188,8 @@ namespace UniversalProject
                 if (allLines[last].Length == 0 && last > 0) last--;
                 // The last line of text is the last place its own text occurs. Each match is
                 // replaced through the selection, which keeps the colours in the box.
-                int at = rtb.Text.IndexOf(_old, rtb.Text.LastIndexOf(allLines[last], StringComparison.Ordinal),
+                string text = rtb.Text;
+                int at = text.IndexOf(_old, text.LastIndexOf(allLines[last], StringComparison.Ordinal),
                     StringComparison.Ordinal);
                 for (; at >= 0; at = rtb.Text.IndexOf(_old, rtb.SelectionStart, StringComparison.Ordinal))
                 {

@@ -57,8 +57,9 @@ namespace UniversalProject
             // to give [2,1,3,4] and returns 2.
             int i = low;
             int j = high;
-            int key = array[low + (high - low) / 2];
-            array[low + (high - low) / 2] = array[low];
+            int middle = low + (high - low) / 2;
+            int key = array[middle];
+            array[middle] = array[low];
             array[low] = key;
             while (i < j)
             {
@@ -129,8 +130,9 @@ namespace UniversalProject
         {
             int i = low;
             int j = high;
-            string key = array[low + (high - low) / 2];
-            array[low + (high - low) / 2] = array[low];
+            int middle = low + (high - low) / 2;
+            string key = array[middle];
+            array[middle] = array[low];
             array[low] = key;
             while (i < j)
             {
