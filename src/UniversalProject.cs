@@ -32,7 +32,7 @@ namespace UniversalProject
         /// </summary>
         public static bool InquireByteArrayIsExsit(byte[] _A, byte[] _B, int _B_offset = 0, int _A_offset = 0)
         {
-            bool true_or_false = true;
+            bool is_exist = true;
 
             if (_A == null || _B == null)
             {
@@ -57,7 +57,7 @@ namespace UniversalProject
                     if (-i - _B_offset >= _B.Length || -i - _B_offset < 0
                         || !_A[i + _A_offset].Equals(_B[-i - _B_offset]))
                     {
-                        true_or_false = false;
+                        is_exist = false;
                         break;
                     }
                 }
@@ -68,13 +68,13 @@ namespace UniversalProject
                 {
                     if (i + _B_offset >= _B.Length || !_A[i + _A_offset].Equals(_B[i + _B_offset]))
                     {
-                        true_or_false = false;
+                        is_exist = false;
                         break;
                     }
                 }
             }
 
-            return true_or_false;
+            return is_exist;
         }
 
         /// <summary>
@@ -529,12 +529,12 @@ namespace UniversalProject
             // Each character that encodes to 2 bytes in GB2312 counts as one extra display column,
             // so the pad width shrinks by that count. With "中a" and length 6, the target is 5
             // characters: "   中a". The encoding is looked up on every call.
-            System.Text.Encoding utf8 = Encoding.GetEncoding("GB2312");
+            System.Text.Encoding gb2312 = Encoding.GetEncoding("GB2312");
 
             int cnOffset = 0;
             foreach (char temp in s.ToCharArray())
             {
-                if (utf8.GetByteCount(temp.ToString()) == 2)
+                if (gb2312.GetByteCount(temp.ToString()) == 2)
                     cnOffset++;
             }
             // When cnOffset reaches length the width becomes 1, so the string is returned
@@ -555,12 +555,12 @@ namespace UniversalProject
             if (s == null)
                 s = string.Empty;
 
-            System.Text.Encoding utf8 = Encoding.GetEncoding("GB2312");
+            System.Text.Encoding gb2312 = Encoding.GetEncoding("GB2312");
 
             int cnOffset = 0;
             foreach (char temp in s.ToCharArray())
             {
-                if (utf8.GetByteCount(temp.ToString()) == 2)
+                if (gb2312.GetByteCount(temp.ToString()) == 2)
                     cnOffset++;
             }
             return s.PadRight((length > cnOffset ? length - cnOffset : 1), c);
@@ -876,10 +876,10 @@ namespace UniversalProject
             //根据ez函数的特点，将列号转换为数字。其中A对应1，B对应2，依次类推
             for (int i = value.Length - 1; i >= 0; i--)
             {
-                int tt = (int)value[i];
-                tt -= 0x40;
+                int digit = (int)value[i];
+                digit -= 0x40;
 
-                result += (int)Math.Pow(26, j) * tt;
+                result += (int)Math.Pow(26, j) * digit;
                 j++;
             }
 
@@ -944,10 +944,10 @@ namespace UniversalProject
                 // Tokens are split on space, CR and LF only. Tabs stay inside a token and are
                 // stripped by the whitespace replace below. A missing file gives null.
                 char[] splitChar = { ' ', '\n', '\r'};
-                string[] addressStringArray_1 = dataLine.Split(splitChar, StringSplitOptions.RemoveEmptyEntries);
-                addressStringArray = new string[addressStringArray_1.Length];
+                string[] rawAddressStrings = dataLine.Split(splitChar, StringSplitOptions.RemoveEmptyEntries);
+                addressStringArray = new string[rawAddressStrings.Length];
                 int i = 0;
-                foreach (var str in addressStringArray_1)
+                foreach (var str in rawAddressStrings)
                 {
                     addressStringArray[i] = Regex.Replace(str, @"\s", "");
                     ++i;
@@ -1041,12 +1041,12 @@ namespace UniversalProject
                 startInfo.WindowStyle = ProcessWindowStyle.Hidden;  // 隐藏 黑窗口
                 startInfo.CreateNoWindow = false;
                 startInfo.WorkingDirectory = rarPatch;// (文件及目录名)所在的targetdir  
-                Process Process1 = new Process();
-                Process1.StartInfo = startInfo;
-                Process1.Start();
+                Process process = new Process();
+                process.StartInfo = startInfo;
+                process.Start();
                 // Blocks the caller until WinRAR exits. The exit code is not checked.
-                Process1.WaitForExit();
-                Process1.Close();
+                process.WaitForExit();
+                process.Close();
             }
             catch (Exception ex)
             {
@@ -1100,11 +1100,11 @@ namespace UniversalProject
             startInfo.WindowStyle = ProcessWindowStyle.Hidden;  // 隐藏 黑窗口
             startInfo.CreateNoWindow = false;
             startInfo.WorkingDirectory = patch;// (文件及目录名)所在的targetdir
-            Process Process1 = new Process();
-            Process1.StartInfo = startInfo;
-            Process1.Start();
-            Process1.WaitForExit();
-            Process1.Close();
+            Process process = new Process();
+            process.StartInfo = startInfo;
+            process.Start();
+            process.WaitForExit();
+            process.Close();
             }
             catch (Exception ex)
             {
