@@ -17,9 +17,9 @@ namespace UniversalProject
             // Only int[] and string[] are sorted. Arrays of any other type are left unchanged.
             // Arrays of length 0 or 1 need no work, since low < high fails.
             if (array.GetType() == typeof(int[]))
-                QuickSortFunction_int((object)array as int[], 0, array.Length - 1);
+                QuickSortFunction_int(array as int[], 0, array.Length - 1);
             else if (array.GetType() == typeof(string[]))
-                QuickSortFunction_string((object)array as string[], 0, array.Length - 1);
+                QuickSortFunction_string(array as string[], 0, array.Length - 1);
         }
 
         private static void QuickSortFunction_int(int[] array, int low, int high)
@@ -141,8 +141,7 @@ namespace UniversalProject
                 if (i < j)
                 {
                     string temp = array[i];
-                    string object2 = array[j];
-                    array[i] = object2;
+                    array[i] = array[j];
                     array[j] = temp;
                 }
             }
@@ -151,9 +150,7 @@ namespace UniversalProject
             // Chooses j or j - 1 by the same rule as the int version.
             if (Compare(array[j], key) <= 0) value = j;
             else value = j - 1;
-            string data = array[value];
-
-            array[low] = data;
+            array[low] = array[value];
             array[value] = key;
             return value;
         }

@@ -134,7 +134,6 @@ namespace UniversalProject
         public static string[] ReturnFileNamePathExtension(string path)
         {
             string[] results = new string[2];
-            char[] spilt_char;
             int index;
             bool has_extension = false;
 
@@ -172,7 +171,6 @@ namespace UniversalProject
         public static string[] ReturnFilePathExtension(string path)
         {
             string[] results = new string[2];
-            char[] spilt_char;
             int index;
             bool has_extension = false;
 
@@ -876,7 +874,7 @@ namespace UniversalProject
             //根据ez函数的特点，将列号转换为数字。其中A对应1，B对应2，依次类推
             for (int i = value.Length - 1; i >= 0; i--)
             {
-                int digit = (int)value[i];
+                int digit = value[i];
                 digit -= 0x40;
 
                 result += (int)Math.Pow(26, j) * digit;
@@ -925,7 +923,7 @@ namespace UniversalProject
             for (int i = div_result.Count - 1; i >= 0; --i)
             {
                 char temp = Convert.ToChar(div_result[i] + 0x40);
-                result += temp.ToString(); ;
+                result += temp.ToString();
             }
             return result;
         }
