@@ -471,13 +471,10 @@ namespace UniversalProject
         /// </summary>
         /// <param name="array">byte数据</param>
         /// <param name="offset">这个参数改变数据的起始索引，表示从第几个开始拷贝数据</param>
-        /// <param name="length">这个参数用于保护数组，不能为数据长度，
+        /// <param name="length">这个参数用于保护数组，不能超过数据长度，
+        /// 表示从offset开始拷贝几个数据
+        /// 可以不使用，默认为0，拷贝到数组末尾</param>
         /// <param name="isSpace">&false表示后面没有空格，反正有空格</param>
-        /// 这个参数改变数据，表示从第几个开始终止拷贝数据
-        /// 可以不使用，默认为0</param>
-        /// 这个参数用于保护数组，不能为数据长度，
-        /// 这个参数改变数据，表示从第几个开始终止拷贝数据
-        /// 可以不使用，默认为0</param>
         /// <returns>字符串对应的16进制表示</returns>
         public static string ByteArrayToHexString(byte[] array, int offset = 0, int length = 0, bool isSpace = true)
         {
